@@ -45,10 +45,10 @@ public class gameChoose : MonoBehaviour {
 				}
 	}
 	/// <summary>
-	/// Does nothing.
+	/// Slides the games in.
 	/// </summary>
 	public void SetVvvisible()
 	{
-
+		visible = true;
 	}
 }
