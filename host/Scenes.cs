@@ -21,6 +21,12 @@ public static class Scenes
 		case "Menu":
 			Menu ();
 			break;
+		case "Quiz":
+			Quiz ();
+			break;
+		case "Note":
+			Note ();
+			break;
 		}
 	}
 
@@ -37,6 +43,20 @@ public static class Scenes
 	{
 		GameObject go = Obj (name, x, y, parent);
 		go.AddComponent<Text> ().text = text;
+		return go;
+	}
+
+	static GameObject Mesh (string name, string text, float x = 0, float y = 0, GameObject parent = null, string tag = "Untagged")
+	{
+		GameObject go = Obj (name, x, y, parent, tag);
+		go.AddComponent<TextMesh> ().text = text;
+		return go;
+	}
+
+	static GameObject Sprite (string name, float x = 0, float y = 0, GameObject parent = null, string tag = "Untagged")
+	{
+		GameObject go = Obj (name, x, y, parent, tag);
+		go.AddComponent<SpriteRenderer> ();
 		return go;
 	}
 
@@ -72,5 +92,83 @@ public static class Scenes
 			but.text = Label ("label", "", 200 * i - 300, 600, button);
 			choose.games [i] = button;
 		}
+		for (int i = 0; i < 2; i++) {
+			GameObject theme = Obj ("theme" + i, 200 * i - 100, -200, group);
+			theme.AddComponent<Image> ();
+			theme.AddComponent<themeScript> ().id = i;
+			Label ("themeName", i == 0 ? "Géographie" : "Sciences", 200 * i - 100, -200, theme);
+		}
+	}
+
+	static TextAsset Theme (string name)
+	{
+		return new TextAsset (File.ReadAllText (Path.Combine (AppContext.BaseDirectory, name + ".xml")));
+	}
+
+	/// <summary>A question or an answer: its text and its backing sprite are children.</summary>
+	static GameObject Card<T> (string name, float x, float y) where T : Component, new()
+	{
+		GameObject go = Obj (name, x, y);
+		go.AddComponent<T> ();
+		Mesh ("text", "", x, y, go, "textmesh");
+		Sprite ("GameObject", x, y, go, "sprite");
+		return go;
+	}
+
+	static GameObject Answer (string name, float x, float y)
+	{
+		GameObject go = Card<answerScript> (name, x, y);
+		answerScript answer = go.GetComponent<answerScript> ();
+		answer.green = new Color (0, 1, 0);
+		answer.orange = new Color (1, 0.5f, 0);
+		answer.blue = new Color (0, 0.5f, 1);
+		go.AddComponent<Collider> ();
+		go.transform.localScale = new Vector3 (2.8f, 1.5f, 1);
+		return go;
+	}
+
+	static void Quiz ()
+	{
+		GameObject fond = Sprite ("fond");
+		fondScript f = fond.AddComponent<fondScript> ();
+		f.gameName = "Quiz";
+		f.g = Fade (white, new Color (0.2f, 0.6f, 0.9f));
+		f.gExit = Fade (new Color (0.2f, 0.6f, 0.9f), black);
+		f.texts = new[] { Mesh ("title", "Quiz") };
+		Quizhandler quiz = Obj ("Quizhandler").AddComponent<Quizhandler> ();
+		quiz.g = Fade (new Color (0, 1, 0), new Color (1, 0, 0));
+		quiz.Themes = new[] { Theme ("Theme0"), Theme ("Theme1") };
+		quiz.ThemesEN = new[] { Theme ("Theme0EN"), Theme ("Theme1EN") };
+		quiz.timerSquares = new[] { Sprite ("hisTime", -8, -6), Sprite ("herTime", 8, 6) };
+		quiz.question = Card<QuestionScript> ("question", 0, -2);
+		quiz.herQuestion = Card<QuestionScript> ("herQuestion", 0, 2);
+		quiz.answers = new GameObject[4];
+		quiz.herAnswers = new GameObject[4];
+		for (int i = 0; i < 4; i++) {
+			quiz.answers [i] = Answer ("answer" + i, 3 * i - 4.5f, -4);
+			quiz.herAnswers [i] = Answer ("herAnswer" + i, 4.5f - 3 * i, 4);
+		}
+		Mesh ("name1", "", -8, -8);
+		Mesh ("name0", "", 8, 8);
+	}
+
+	static void Note ()
+	{
+		GameObject recap = Obj ("recap");
+		LineRecapScript lines = recap.AddComponent<LineRecapScript> ();
+		lines.posInit = Obj ("posInit", -300, 200, recap).transform;
+		GameObject line = Obj ("Line");
+		lineScript row = line.AddComponent<lineScript> ();
+		row.quest = Label ("quest", "", 0, 0, line);
+		row.you = Label ("you", "", 0, 40, line);
+		row.I = Label ("I", "", 0, -40, line);
+		row.score = Label ("score", "", 0, -80, line);
+		row.pos = new[] { Obj ("pos0", 0, 0, line).transform, Obj ("pos1", -60, 0, line).transform };
+		row.panel = Obj ("panel", 0, 0, line);
+		row.panel.AddComponent<Image> ();
+		lines.Line = Engine.Prefab (line);
+		GameObject totals = Label ("totals", "", 0, 300);
+		totals.tag = "sprite";
+		totals.AddComponent<lineTopScript> ().score = totals;
 	}
 }

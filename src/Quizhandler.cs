@@ -391,9 +391,7 @@ public class Quizhandler : MonoBehaviour {
 	{
 		string[] tab = texts;
 		for( int t = tab.Length-1 ; t > 0 ; t-- ){
-			// Integer Random.Range excludes t, so for length above one no element stays at its
-			// starting index. quizOrder[0] is then never 0.
-			int rnd = Random.Range( 0 , t );
+			int rnd = Random.Range( 0 , t + 1 );
 			string tmp = tab[t];
 			tab[t] = tab[rnd];
 			tab[rnd] = tmp;
@@ -407,7 +405,7 @@ public class Quizhandler : MonoBehaviour {
 	{
 		int[ ] tab = texts;
 		for( int t = tab.Length-1 ; t > 0 ; t-- ){
-			int rnd = Random.Range( 0 , t);
+			int rnd = Random.Range( 0 , t + 1);
 			int tmp = tab[t];
 			tab[t] = tab[rnd];
 			tab[rnd] = tmp;
