@@ -27,6 +27,15 @@ public static class Scenes
 		case "Note":
 			Note ();
 			break;
+		case "Morpion":
+			Morpion ();
+			break;
+		case "RedTap":
+			RedTap ();
+			break;
+		case "Pong":
+			Pong ();
+			break;
 		}
 	}
 
@@ -170,5 +179,74 @@ public static class Scenes
 		GameObject totals = Label ("totals", "", 0, 300);
 		totals.tag = "sprite";
 		totals.AddComponent<lineTopScript> ().score = totals;
+	}
+
+	static fondScript Fond (string game)
+	{
+		fondScript f = Sprite ("fond").AddComponent<fondScript> ();
+		f.gameName = game;
+		f.g = Fade (white, new Color (0.2f, 0.6f, 0.9f));
+		f.gExit = Fade (new Color (0.2f, 0.6f, 0.9f), black);
+		f.texts = new[] { Mesh ("title", game) };
+		return f;
+	}
+
+	static void Morpion ()
+	{
+		Fond ("Morpion");
+		GameObject board = Sprite ("morback", 0, 0, null, "sprite");
+		morpionScript m = board.AddComponent<morpionScript> ();
+		m.cases = new GameObject[9];
+		for (int i = 0; i < 9; i++) {
+			m.cases [i] = Sprite ("case" + i, 3 * (i % 3) - 3, 3 - 3 * (i / 3), board, "sprite");
+			m.cases [i].transform.localScale = new Vector3 (2.8f, 2.8f, 1);
+			m.cases [i].AddComponent<Collider> ();
+			caseScript cell = m.cases [i].AddComponent<caseScript> ();
+			cell.cross = new Sprite ("cross");
+			cell.circle = new Sprite ("circle");
+		}
+		m.text1 = Mesh ("text1", "", 0, -6, null, "textmesh");
+		m.text2 = Mesh ("text2", "", 0, 6, null, "textmesh");
+		GameObject redo = Mesh ("Redo", "Redo", 6, 0);
+		redo.AddComponent<Collider> ();
+		redo.AddComponent<redoScript> ();
+		Mesh ("score", "", -6, -7, null, "textmesh");
+		Mesh ("score1", "", 6, 7, null, "textmesh");
+		Mesh ("name", "", -3, -7, null, "textmesh");
+		Mesh ("name1", "", 3, 7, null, "textmesh");
+		GameObject finir = Sprite ("finir", -6, 0);
+		finir.AddComponent<Collider> ();
+		finir.AddComponent<EndScript> ().g = Fade (new Color (0.2f, 0.6f, 0.9f), black);
+	}
+
+	static void RedTap ()
+	{
+		fondScript f = Fond ("RedTap");
+		f.hisDot = Obj ("hisDot", 0, -3);
+		f.herDot = Obj ("herDot", 0, 3);
+		f.hisDot.AddComponent<GUITexture> ().color = new Color (1, 0, 0);
+		f.herDot.AddComponent<GUITexture> ().color = new Color (1, 0, 0);
+		f.scores = new[] { Mesh ("hisScore", "0", -6, -7), Mesh ("herScore", "0", 6, 7) };
+		disapearScript exit = Sprite ("exit").AddComponent<disapearScript> ();
+		exit.g = Fade (new Color (0.2f, 0.6f, 0.9f), black);
+		exit.dots = new[] { f.hisDot, f.herDot };
+		exit.scores = f.scores;
+	}
+
+	static void Pong ()
+	{
+		fondScript f = Fond ("Pong");
+		f.obj = new[] { Sprite ("line", 0, 0) };
+		f.scores = new[] { Mesh ("hisScore", "0", -6, -7), Mesh ("herScore", "0", 6, 7) };
+		Sprite ("Quad").AddComponent<BallScript> ();
+		Label ("countdown", "").AddComponent<TextStartScript> ();
+		timerScript bars = Obj ("timer").AddComponent<timerScript> ();
+		bars.hisTime = Sprite ("hisBar", -9, 0);
+		bars.herTime = Sprite ("herBar", 9, 0);
+		GameObject panel = Obj ("panel", 0, -20);
+		panel.AddComponent<Image> ();
+		comeScript come = panel.AddComponent<comeScript> ();
+		come.begin = Obj ("panelIn", 0, -10).transform;
+		come.end = Obj ("panelOut", 0, -20).transform;
 	}
 }

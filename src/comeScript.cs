@@ -18,12 +18,12 @@ public class comeScript : MonoBehaviour {
 		// Back returns to the menu from any scene using this object.
 		if (Input.GetKeyDown(KeyCode.Escape))
 			Application.LoadLevel("Menu"); 
-		// Eases toward begin each frame, covering about 5*deltaTime of the remaining distance, so
-		// it slows near the target.
-		transform.position = Vector3.Lerp (transform.position, begin.position, 5* Time.deltaTime);
+		// Eases toward begin each frame, or toward end once disapear is set, covering about
+		// 5*deltaTime of the remaining distance, so it slows near the target.
+		transform.position = Vector3.Lerp (transform.position, disapear ? end.position : begin.position, 5* Time.deltaTime);
 	}
 	public void Disapear()
 	{
-		
+		disapear = true;
 	}
 }
