@@ -101,6 +101,21 @@ public static class Scenes
 			but.text = Label ("label", "", 200 * i - 300, 600, button);
 			choose.games [i] = button;
 		}
+		GameObject carnet = Obj ("carnet", 0, -900);
+		carnetScript book = carnet.AddComponent<carnetScript> ();
+		book.hiden = Obj ("carnetHidden", 0, -900).transform;
+		book.shown = Obj ("carnetShown", 0, 0).transform;
+		Obj ("cover", 0, -900, carnet).AddComponent<Image> ().sprite = new Sprite ("cover");
+		Obj ("shadow", 0, -900, carnet).AddComponent<Image> ().color = new Color (0, 0, 0, 0);
+		GameObject carnetHint = Obj ("carnetHint", 150, -900, carnet);
+		carnetHint.AddComponent<Animator> ();
+		carnetHint.AddComponent<Image> ();
+		carnetHint.AddComponent<carnetCheck> ();
+		GameObject postIt = Obj ("postIt");
+		postIt.AddComponent<Image> ().sprite = new Sprite ("postit");
+		Obj ("photo", 0, 20, postIt).AddComponent<RawImage> ();
+		Label ("text", "", 0, -30, postIt);
+		Obj ("messages", 0, -900, carnet).AddComponent<MessagesScript> ().postIt = Engine.Prefab (postIt);
 		for (int i = 0; i < 2; i++) {
 			GameObject theme = Obj ("theme" + i, 200 * i - 100, -200, group);
 			theme.AddComponent<Image> ();
@@ -179,6 +194,35 @@ public static class Scenes
 		GameObject totals = Label ("totals", "", 0, 300);
 		totals.tag = "sprite";
 		totals.AddComponent<lineTopScript> ().score = totals;
+		GameObject note = Obj ("note", 0, -200);
+		note.AddComponent<Animation> ();
+		NoteScript script = note.AddComponent<NoteScript> ();
+		script.note = note;
+		script.corner = Obj ("corner", 100, -250, note);
+		script.corner.AddComponent<Image> ();
+		script.corner.AddComponent<cornerScript> ();
+		script.text = Label ("message", "", 0, -200, note);
+		script.camera = Obj ("camera", 0, -100, note);
+		cameraScript camera = script.camera.AddComponent<cameraScript> ();
+		camera.imgCam = script.camera.AddComponent<RawImage> ();
+		camera.opercule = Obj ("flash", 0, -100, script.camera).AddComponent<Image> ();
+		GameObject replay = Label ("replay", "Rejouer", 200, -350);
+		replay.AddComponent<retourScript> ();
+		GameObject back = Obj ("back", -200, -350);
+		back.AddComponent<Image> ().sprite = new Sprite ("back");
+		back.AddComponent<backScript> ();
+		GameObject polaroid = Obj ("polaroid", -200, -100);
+		polaroid.AddComponent<Image> ().sprite = new Sprite ("polaroid");
+		polaroid.AddComponent<polaroidScript> ();
+		GameObject save = Obj ("save", 200, -100);
+		save.AddComponent<Image> ().sprite = new Sprite ("save_fr");
+		save.AddComponent<saveScript> ().saveEN = new Sprite ("save_en");
+		save.AddComponent<savAlpha> ();
+		GameObject tip = Label ("tip", "Pliez le coin pour laisser un mot", 0, -300);
+		tip.AddComponent<togleAlpha> ();
+		textManager english = Obj ("textManager").AddComponent<textManager> ();
+		english.texts = new[] { replay.GetComponent<Text> (), tip.GetComponent<Text> () };
+		english.anglo = new[] { "Replay", "Fold the corner to leave a note" };
 	}
 
 	static fondScript Fond (string game)
