@@ -116,12 +116,38 @@ public static class Scenes
 		Obj ("photo", 0, 20, postIt).AddComponent<RawImage> ();
 		Label ("text", "", 0, -30, postIt);
 		Obj ("messages", 0, -900, carnet).AddComponent<MessagesScript> ().postIt = Engine.Prefab (postIt);
+		var texts = new Text[2];
 		for (int i = 0; i < 2; i++) {
 			GameObject theme = Obj ("theme" + i, 200 * i - 100, -200, group);
 			theme.AddComponent<Image> ();
 			theme.AddComponent<themeScript> ().id = i;
-			Label ("themeName", i == 0 ? "Géographie" : "Sciences", 200 * i - 100, -200, theme);
+			texts [i] = Label ("themeName", i == 0 ? "Géographie" : "Sciences", 200 * i - 100, -200, theme).GetComponent<Text> ();
 		}
+		GameObject help = Label ("help", "Choisissez un jeu, puis jouez face à face.", 0, -900);
+		helpScript helpPanel = help.AddComponent<helpScript> ();
+		helpPanel.hiden = Obj ("helpHidden", 0, -900).transform;
+		helpPanel.shown = Obj ("helpShown", 0, -300).transform;
+		GameObject hint = Obj ("hint", 300, 400);
+		hint.AddComponent<Animator> ();
+		hint.AddComponent<Image> ();
+		hint.AddComponent<indicationHelp> ();
+		GameObject lan = Label ("lan", "Deux joueurs, un seul téléphone.", 900, 0);
+		LAN lanPanel = lan.AddComponent<LAN> ();
+		lanPanel.hiden = Obj ("lanHidden", 900, 0).transform;
+		lanPanel.shown = Obj ("lanShown", 300, 0).transform;
+		GameObject like = Label ("like", "Aimez notre page !", -300, 400);
+		like.AddComponent<likeScript> ();
+		GameObject badge = Obj ("badge", 300, 300);
+		badge.AddComponent<Image> ().sprite = new Sprite ("badge");
+		pointScript points = badge.AddComponent<pointScript> ();
+		points.nomJoueur = "points";
+		points.point = 10;
+		GameObject blur = Obj ("blur");
+		blur.AddComponent<Renderer> ();
+		blur.AddComponent<BlurControl> ();
+		textManager english = Obj ("textManager").AddComponent<textManager> ();
+		english.texts = new[] { texts [0], texts [1], help.GetComponent<Text> (), lan.GetComponent<Text> (), like.GetComponent<Text> () };
+		english.anglo = new[] { "Geography", "Science", "Pick a game, then play face to face.", "Two players, one phone.", "Like our page!" };
 	}
 
 	static TextAsset Theme (string name)

@@ -8,12 +8,12 @@ using Xunit;
 
 public class QuizTests : Play
 {
-	static XElement[] Theme (string name)
+	internal static XElement[] Theme (string name)
 	{
 		return XDocument.Load (Path.Combine (AppContext.BaseDirectory, name + ".xml")).Descendants ("question").ToArray ();
 	}
 
-	static string Shown (string name)
+	internal static string Shown (string name)
 	{
 		return Host.Find (name).GetComponentInChildren<TextMesh> ().text.Replace ("\n", " ");
 	}
