@@ -207,6 +207,8 @@ public static class Scenes
 		GameObject recap = Obj ("recap");
 		LineRecapScript lines = recap.AddComponent<LineRecapScript> ();
 		lines.posInit = Obj ("posInit", -300, 200, recap).transform;
+		// One empty slot, as the scene sized it: the recap of a single question.
+		lines.lines = new GameObject[1];
 		GameObject line = Obj ("Line");
 		lineScript row = line.AddComponent<lineScript> ();
 		row.quest = Label ("quest", "", 0, 0, line);
