@@ -8,9 +8,9 @@ namespace UnityEngine
 {
 	public enum SystemLanguage { English, French }
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public static class Application
 	{
