@@ -179,12 +179,7 @@ public static class Scenes
 
 	static void Quiz ()
 	{
-		GameObject fond = Sprite ("fond");
-		fondScript f = fond.AddComponent<fondScript> ();
-		f.gameName = "Quiz";
-		f.g = Fade (white, new Color (0.2f, 0.6f, 0.9f));
-		f.gExit = Fade (new Color (0.2f, 0.6f, 0.9f), black);
-		f.texts = new[] { Mesh ("title", "Quiz") };
+		Fond ("Quiz");
 		Quizhandler quiz = Obj ("Quizhandler").AddComponent<Quizhandler> ();
 		quiz.g = Fade (new Color (0, 1, 0), new Color (1, 0, 0));
 		quiz.Themes = new[] { Theme ("Theme0"), Theme ("Theme1") };
