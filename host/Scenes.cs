@@ -101,13 +101,13 @@ public static class Scenes
 			but.text = Label ("label", "", 200 * i - 300, 600, button);
 			choose.games [i] = button;
 		}
-		GameObject carnet = Obj ("carnet", 0, -900);
+		GameObject carnet = Obj ("carnet");
 		carnetScript book = carnet.AddComponent<carnetScript> ();
 		book.hiden = Obj ("carnetHidden", 0, -900).transform;
 		book.shown = Obj ("carnetShown", 0, 0).transform;
-		Obj ("cover", 0, -900, carnet).AddComponent<Image> ().sprite = new Sprite ("cover");
-		Obj ("shadow", 0, -900, carnet).AddComponent<Image> ().color = new Color (0, 0, 0, 0);
-		GameObject carnetHint = Obj ("carnetHint", 150, -900, carnet);
+		Obj ("cover", 0, 0, carnet).AddComponent<Image> ().sprite = new Sprite ("cover");
+		Obj ("shadow", 0, 0, carnet).AddComponent<Image> ().color = new Color (0, 0, 0, 0);
+		GameObject carnetHint = Obj ("carnetHint", 150, 0, carnet);
 		carnetHint.AddComponent<Animator> ();
 		carnetHint.AddComponent<Image> ();
 		carnetHint.AddComponent<carnetCheck> ();
@@ -115,7 +115,7 @@ public static class Scenes
 		postIt.AddComponent<Image> ().sprite = new Sprite ("postit");
 		Obj ("photo", 0, 20, postIt).AddComponent<RawImage> ();
 		Label ("text", "", 0, -30, postIt);
-		Obj ("messages", 0, -900, carnet).AddComponent<MessagesScript> ().postIt = Engine.Prefab (postIt);
+		Obj ("messages", 0, 0, carnet).AddComponent<MessagesScript> ().postIt = Engine.Prefab (postIt);
 		var texts = new Text[2];
 		for (int i = 0; i < 2; i++) {
 			GameObject theme = Obj ("theme" + i, 200 * i - 100, -200, group);

@@ -30,6 +30,8 @@ public class GamesTests : Play
 		Tap (0, 3, 1, 4, 2);
 		Assert.Equal (new[] { "cross", "circle", "cross", "circle", "cross" }, new[] { 0, 3, 1, 4, 2 }.Select (Mark));
 		Assert.Equal (new[] { "Winner", "Looser", "1", "0" }, new[] { "text1", "text2", "score", "score1" }.Select (n => Get<TextMesh> (n).text));
+		Run ("wait 1");
+		Assert.Equal (1, Get<TextMesh> ("Redo").color.a);
 		Run ("click Redo", "click finir", "wait 2");
 		Assert.Equal ("Note", Application.loadedLevelName);
 		Assert.Equal ("0 - 1", Get<Text> ("totals").text);
@@ -91,7 +93,7 @@ public class GamesTests : Play
 		Launch ("RedTap");
 		Run ("wait 3");
 		Assert.True (Get<GUITexture> ("hisDot").color.a > 1);
-		Assert.True (Get<TextMesh> ("hisScore").color.a > 1);
+		Assert.Equal (1, Get<TextMesh> ("hisScore").color.a);
 		disapearScript.disapear = true;
 		Run ("wait 0.5");
 		Assert.InRange (Get<GUITexture> ("hisDot").color.a, 0f, 1f);

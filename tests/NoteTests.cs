@@ -66,6 +66,7 @@ public class NoteTests : Play
 		Run ("press carnet SetShow", "wait 2");
 		Assert.InRange (Host.Find ("carnet").transform.position.y, -1f, 0f);
 		Assert.True (Host.Find ("cover").transform.localScale.x <= -1);
+		Assert.InRange (Host.Find ("postIt(Clone)").transform.position.y, -51f, -49f);
 		Run ("press carnetHint Checked");
 		Host.Begin ();
 		Run ("wait 4");

@@ -23,10 +23,16 @@ namespace UnityEngine
 		public Sprite sprite;
 	}
 
+	/// <summary>Keeps its colour as Unity's 32-bit colour does: each channel within 0 and 1.</summary>
 	public class TextMesh : Component
 	{
 		public string text;
-		public Color color = new Color (1, 1, 1);
+		Color kept = new Color (1, 1, 1);
+
+		public Color color {
+			get { return kept; }
+			set { kept = new Color (System.Math.Clamp (value.r, 0, 1), System.Math.Clamp (value.g, 0, 1), System.Math.Clamp (value.b, 0, 1), System.Math.Clamp (value.a, 0, 1)); }
+		}
 	}
 
 	public class GUITexture : Behaviour
