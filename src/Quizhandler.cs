@@ -42,7 +42,7 @@ public class Quizhandler : MonoBehaviour {
 	
 	private string[] questiones;
 
-    public bool set;
+    public bool set, herSet;
 
     public GameObject over;
     public bool end;
@@ -146,8 +146,8 @@ public class Quizhandler : MonoBehaviour {
 					
 					GameObject.Find("RecapQuizz").GetComponent<RecapQuizz>().hisR[hisCount] = go.GetComponentInChildren<TextMesh>().text;
 
-                    // set is shared by both players. It is cleared on any frame where either
-                    // player has no pending reply.
+                    // set marks his scored reply and herSet hers; each is cleared on any frame
+                    // where that player has no pending reply.
                     if (go.GetComponent<answerScript>().valid == 1 && !set)
                     {
                         GameObject.Find("RecapQuizz").GetComponent<RecapQuizz>().hisTotal++;
@@ -179,11 +179,11 @@ public class Quizhandler : MonoBehaviour {
 					
 					GameObject.Find("RecapQuizz").GetComponent<RecapQuizz>().herR[herCount] = go.GetComponentInChildren<TextMesh>().text;
 
-                    if (go.GetComponent<answerScript>().valid == 1 && !set)
+                    if (go.GetComponent<answerScript>().valid == 1 && !herSet)
                     {
                         GameObject.Find("RecapQuizz").GetComponent<RecapQuizz>().herTotal++;
 						GameObject.Find("RecapQuizz").GetComponent<RecapQuizz>().score[herCount,1] = 1;
-                        set = true;
+                        herSet = true;
                     }
 					foreach(GameObject go2 in herAnswers)
 					{
@@ -216,7 +216,7 @@ public class Quizhandler : MonoBehaviour {
 			}else{herTimer+= Time.deltaTime;}
 			}
 			
-		} else {herTimer = 0f;set = false;}
+		} else {herTimer = 0f;herSet = false;}
 
 		if(heRespond)
 		{
@@ -258,7 +258,7 @@ public class Quizhandler : MonoBehaviour {
 	{
 
 		// A missing key leaves null in textAnswer, for example when a question has fewer than
-		// three wrong answers.
+		// three wrong answers; that button shows no text.
 		Questions [index].TryGetValue ("wrong1", out textAnswer [0]);
 		Questions [index].TryGetValue ("wrong2", out textAnswer [1]);
 		Questions [index].TryGetValue ("wrong3", out textAnswer [2]);
@@ -360,12 +360,12 @@ public class Quizhandler : MonoBehaviour {
 	
 	/// <summary>
 	/// Greedy wrap. Every word gets a leading space, which Substring(1) strips at the end. Example:
-	/// "ab cd" with width 3 gives "ab\ncd". Words longer than the width are not split.
+	/// "ab cd" with width 3 gives "ab\ncd". Words longer than the width are not split. Null gives "".
 	/// </summary>
 	string ResolveTextSize (string input, int lineLength)
 	{
 		
-		string[] words = input.Split (" "[0]);
+		string[] words = (input ?? string.Empty).Split (" "[0]);
 		
 		
 		string result = string.Empty;

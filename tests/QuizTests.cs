@@ -106,6 +106,19 @@ public class QuizTests : Play
 	}
 
 	[Fact]
+	public void AQuestionWithTwoWrongAnswersShowsThemOnBothSides ()
+	{
+		Run ("wait 4", "press theme0 Choose", "wait 1");
+		Application.LoadLevel ("Quiz");
+		Host.Wait (1 / 60.0);
+		Get<Quizhandler> ("Quizhandler").ThemesEN [0] = new TextAsset ("<quiz><question><text>Two plus two?</text><answers><answer valid=\"0\">Three</answer><answer valid=\"0\">Five</answer><answer valid=\"1\">Four</answer></answers></question></quiz>");
+		Host.Wait (1 / 60.0);
+		Assert.Equal ("Two plus two?", Shown ("herQuestion"));
+		Assert.Equal (new[] { "", "Five", "Four", "Three" }, Answers ("herAnswer").OrderBy (a => a));
+		Assert.Equal ("Four", Shown (Right ("answer")));
+	}
+
+	[Fact]
 	public void AShuffleKeepsEveryAnswerAndCanPutTheRightOneOnAnyButton ()
 	{
 		Run ("wait 4", "press theme0 Choose", "wait 1");
