@@ -21,9 +21,8 @@ public class textManager : MonoBehaviour
 						}
 
 						for (int i=0; i<textMeshes.Length; i++) {
-								// Both loops index anglo from 0, so UI texts and text meshes draw
-								// from the same first entries.
-								textMeshes [i].text = anglo [i];
+								// The text meshes' entries follow the UI texts' in anglo.
+								textMeshes [i].text = anglo [texts.Length + i];
 
 						}
 				}
