@@ -28,7 +28,7 @@ public class LineRecapScript : MonoBehaviour {
 			line.transform.parent = lines[i-1].transform;
 			// Only even-indexed lines get this colour.
 			if (i % 2 == 0)
-				line.GetComponent<lineScript>().color = new Color(5.0f,144.0f,156.0f);
+				line.GetComponent<lineScript>().color = new Color(5.0f/255f,144.0f/255f,156.0f/255f);
 
 		};
 	}

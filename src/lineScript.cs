@@ -55,7 +55,7 @@ public class lineScript : MonoBehaviour {
 		}
 		if (disapear) {
 			
-			if (transform.position.x < tempPos.x + 5)
+			if (transform.position.x > tempPos.x + 5)
 				Disapear ();
 			else {
 				disapear = false;
@@ -70,7 +70,7 @@ public class lineScript : MonoBehaviour {
 	{
 		// A tap on an open row closes it instead.
 		if(displayed)
-			disapear = true;
+			Disapear ();
 		else{
 			// The target is fixed only on the first step of a slide, 77 units right of the start,
 			// so easing steps do not move it further.
