@@ -196,10 +196,8 @@ public class fondScript : MonoBehaviour {
 					{
 						set = true;
 						timer += Time.deltaTime;
-						// Adding the full rgb each frame brightens the dot as well as raising
-						// alpha by 0.01.
-						hisDot.guiTexture.color += new Color(hisDot.guiTexture.color.r, hisDot.guiTexture.color.g, hisDot.guiTexture.color.b, 0.01f);
-						herDot.guiTexture.color += new Color(herDot.guiTexture.color.r, herDot.guiTexture.color.g, herDot.guiTexture.color.b, 0.01f);
+						hisDot.guiTexture.color += new Color(0,0,0,0.01f);
+						herDot.guiTexture.color += new Color(0,0,0,0.01f);
 						foreach(GameObject o in scores)
 						{
 							o.GetComponent<TextMesh>().color += new Color(0,0,0,0.01f);
