@@ -17,9 +17,12 @@ public class cameraScript : MonoBehaviour {
 		Debug.Log ("Camera devices:");
 		WebCamDevice[] devices = WebCamTexture.devices;
 		bool pasdecam = false;
-		// Every front camera found starts its own texture; the last one listed is shown.
+		// Every front camera found starts its own texture and stops the one before; the last one
+		// listed is shown.
 		for(int i = 0; i < devices.Length; i++){
 			if(devices[i].isFrontFacing){
+				if(pasdecam)
+					webCamTexture.Stop();
 				webCamTexture = new WebCamTexture();
 				webCamTexture.deviceName = devices[i].name;
 				webCamTexture.Play();
@@ -34,6 +37,8 @@ public class cameraScript : MonoBehaviour {
 		if(!pasdecam){
 			for(int i = 0; i < devices.Length; i++){
 				if(!devices[i].isFrontFacing){
+					if(pasdecam)
+						webCamTexture.Stop();
 					webCamTexture = new WebCamTexture();
 					webCamTexture.deviceName = devices[i].name;
 					webCamTexture.Play();
