@@ -73,15 +73,15 @@ public class morpionScript : MonoBehaviour
 
 				// Counts cells whose tapable flag is off; at 9 every cell is played, so the board
 				// resets as a draw or after a win.
-				int unplayed = 0;
+				int played = 0;
 				foreach (GameObject cas in cases) {
 						if (!cas.GetComponent<caseScript> ().tapable) {
-								unplayed++;
+								played++;
 						}
 
 						// The test sits inside the loop, so it can only fire once the last cell
 						// has been counted.
-						if (unplayed == 9) {
+						if (played == 9) {
 								Reset ();
 
 						}
