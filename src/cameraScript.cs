@@ -16,17 +16,17 @@ public class cameraScript : MonoBehaviour {
 		
 		Debug.Log ("Camera devices:");
 		WebCamDevice[] devices = WebCamTexture.devices;
-		bool pasdecam = false;
+		bool camFound = false;
 		// Every front camera found starts its own texture and stops the one before; the last one
 		// listed is shown.
 		for(int i = 0; i < devices.Length; i++){
 			if(devices[i].isFrontFacing){
-				if(pasdecam)
+				if(camFound)
 					webCamTexture.Stop();
 				webCamTexture = new WebCamTexture();
 				webCamTexture.deviceName = devices[i].name;
 				webCamTexture.Play();
-				pasdecam = true;
+				camFound = true;
 			}
 			
 			Debug.Log(devices[i].name);
@@ -34,15 +34,15 @@ public class cameraScript : MonoBehaviour {
 		
 		// Rear cameras are used only when there is no front one, and the preview is turned 90
 		// degrees for them.
-		if(!pasdecam){
+		if(!camFound){
 			for(int i = 0; i < devices.Length; i++){
 				if(!devices[i].isFrontFacing){
-					if(pasdecam)
+					if(camFound)
 						webCamTexture.Stop();
 					webCamTexture = new WebCamTexture();
 					webCamTexture.deviceName = devices[i].name;
 					webCamTexture.Play();
-					pasdecam = true;
+					camFound = true;
 					imgCam.rectTransform.rotation = Quaternion.AngleAxis(90,Vector3.forward);
 				}
 				
@@ -93,12 +93,12 @@ public class cameraScript : MonoBehaviour {
 		// Writes only after Snap, as a base64 PNG with its width and height under matching keys.
 		if (took) {
 			byte[] bytes = snap.EncodeToPNG();
-			string BotString = System.Convert.ToBase64String (bytes);
+			string encodedTexture = System.Convert.ToBase64String (bytes);
 			int numImg = 0;
 			while(PlayerPrefs.HasKey("note"+numImg)){
 				numImg++;
 			}		
-			PlayerPrefs.SetString("pic"+numImg, BotString);
+			PlayerPrefs.SetString("pic"+numImg, encodedTexture);
 			PlayerPrefs.SetInt("pic"+numImg+"_w", snap.width);
 			PlayerPrefs.SetInt("pic"+numImg+"_h", snap.height);
 	    }
