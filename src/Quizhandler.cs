@@ -254,7 +254,7 @@ public class Quizhandler : MonoBehaviour {
 
 	}
 	
-	void PlaceAnswers(int index, bool het)
+	void PlaceAnswers(int index, bool he)
 	{
 
 		// A missing key leaves null in textAnswer, for example when a question has fewer than
@@ -264,17 +264,15 @@ public class Quizhandler : MonoBehaviour {
 		Questions [index].TryGetValue ("wrong3", out textAnswer [2]);
 		Questions [index].TryGetValue ("true", out textAnswer [3]);
 
-		string[] shuffle = new string[4] { string.Empty, string.Empty, string.Empty, string.Empty };
-
 		// reshuffle works in place and returns the same array, so textAnswer and shuffle are
 		// reordered too.
-		shuffle = reshuffle (textAnswer);
+		string[] shuffle = reshuffle (textAnswer);
 		for (int j = 0; j < 4; j++)
 						Debug.Log (shuffle [j]);
 		
 		string valid = string.Empty;
 		Questions[index].TryGetValue("true", out valid);
-		if (het) {
+		if (he) {
 						for (int k = 0; k < 4; k++) {
 								answers [k].GetComponentInChildren<TextMesh> ().text = ResolveTextSize (shuffle [k], 30);
 								
@@ -287,8 +285,7 @@ public class Quizhandler : MonoBehaviour {
 								}
 						}
 				} else {
-			string[] shuffle2 = new string[4] { string.Empty, string.Empty, string.Empty, string.Empty };
-			shuffle2 = reshuffle(shuffle);
+			string[] shuffle2 = reshuffle(shuffle);
 						for (int k = 0; k < 4; k++) {
 						herAnswers [k].GetComponentInChildren<TextMesh> ().text = ResolveTextSize (shuffle2 [k], 30);
 							
