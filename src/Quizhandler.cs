@@ -386,29 +386,27 @@ public class Quizhandler : MonoBehaviour {
 	
 	string[] reshuffle(string[] texts)
 	{
-		string[] tab = texts;
-		for( int t = tab.Length-1 ; t > 0 ; t-- ){
+		for( int t = texts.Length-1 ; t > 0 ; t-- ){
 			int rnd = Random.Range( 0 , t + 1 );
-			string tmp = tab[t];
-			tab[t] = tab[rnd];
-			tab[rnd] = tmp;
+			string tmp = texts[t];
+			texts[t] = texts[rnd];
+			texts[rnd] = tmp;
 		}
 		
-		return tab;
+		return texts;
 	}
 
 
-	int[ ] reshuffleInt(int[ ] texts)
+	int[ ] reshuffleInt(int[ ] order)
 	{
-		int[ ] tab = texts;
-		for( int t = tab.Length-1 ; t > 0 ; t-- ){
+		for( int t = order.Length-1 ; t > 0 ; t-- ){
 			int rnd = Random.Range( 0 , t + 1);
-			int tmp = tab[t];
-			tab[t] = tab[rnd];
-			tab[rnd] = tmp;
+			int tmp = order[t];
+			order[t] = order[rnd];
+			order[rnd] = tmp;
 		}
 		
-		return tab;
+		return order;
 	}
 	
 }
