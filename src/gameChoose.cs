@@ -32,10 +32,9 @@ public class gameChoose : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (visible) {
-			Vector3 v = holder.transform.position;
 						// Slides the menu holder to shown with easing; the snap below ends the
 						// slide once y drops under 1.
-						if (v.y > -450 && !set) {
+						if (holder.transform.position.y > -450 && !set) {
 								holder.GetComponent<RectTransform> ().position = Vector3.Lerp (holder.GetComponent<RectTransform> ().position, shown.position, Time.deltaTime * 12.5f);
 								if (holder.transform.position.y < 1) {
 										holder.GetComponent<RectTransform> ().position = shown.position;

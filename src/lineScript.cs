@@ -40,10 +40,9 @@ public class lineScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (apear) {
-			Vector3 v = transform.position;
 			// Keeps easing until within 5 units of the target, then snaps there so the row ends on
 			// the exact offset.
-			if (v.x < tempPos.x - 5)
+			if (transform.position.x < tempPos.x - 5)
 				Apear ();
 			else {
 				apear = false;

@@ -26,11 +26,9 @@ public class polaroidScript : MonoBehaviour
 		void Update ()
 		{
 				if (scale) {
-						var t = gameObject.transform.localScale;
-
 						// Each frame adds another 0.2 until the threshold, so growth takes several
 						// frames.
-						if (t.x<3.1f) {
+						if (gameObject.transform.localScale.x<3.1f) {
 								Submit ();
 						} else {
 								grown = true;
