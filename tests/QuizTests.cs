@@ -110,9 +110,9 @@ public class QuizTests : Play
 	{
 		Run ("wait 4", "press theme0 Choose", "wait 1");
 		Application.LoadLevel ("Quiz");
-		Host.Wait (1 / 60.0);
+		Host.Wait (Time.deltaTime);
 		Get<Quizhandler> ("Quizhandler").ThemesEN [0] = new TextAsset ("<quiz><question><text>Two plus two?</text><answers><answer valid=\"0\">Three</answer><answer valid=\"0\">Five</answer><answer valid=\"1\">Four</answer></answers></question></quiz>");
-		Host.Wait (1 / 60.0);
+		Host.Wait (Time.deltaTime);
 		Assert.Equal ("Two plus two?", Shown ("herQuestion"));
 		Assert.Equal (new[] { "", "Five", "Four", "Three" }, Answers ("herAnswer").OrderBy (a => a));
 		Assert.Equal ("Four", Shown (Right ("answer")));
@@ -125,7 +125,7 @@ public class QuizTests : Play
 		var places = new bool[4];
 		for (int run = 0; run < 60; run++) {
 			Application.LoadLevel ("Quiz");
-			Host.Wait (2 / 60.0);
+			Host.Wait (2 * Time.deltaTime);
 			XElement question = Theme ("Theme0EN").First (q => q.Element ("text").Value == Shown ("question"));
 			Assert.Equal (question.Descendants ("answer").Select (a => a.Value).OrderBy (a => a), Answers ("herAnswer").OrderBy (a => a));
 			places [Right ("answer") [6] - '0'] = true;
